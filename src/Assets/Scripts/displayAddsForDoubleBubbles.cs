@@ -1,0 +1,88 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Advertisements;
+
+public class displayAddsForDoubleBubbles : MonoBehaviour
+{
+    public displayBubblesCollected dbc;
+    bool watchAdd = false;
+    RaycastHit hit;
+    public GameObject addsB;
+    
+    // Use this for initialization
+    void Start()
+    {
+        Advertisement.Initialize("YOUR_GAME_ID");
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (dbc.totalBubbles == 0)
+        {
+            this.gameObject.SetActive(false);
+        }
+
+        if (Input.GetMouseButton(0))
+        {
+            Ray ray = new Ray(Input.mousePosition, Vector3.forward);
+
+            if (Physics.Raycast(ray, out hit, 300f))
+            {
+                string theTag = hit.collider.name;
+                if (theTag == "add")
+                {
+                    watchAdd = true;
+                    addsB.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
+                    
+                }
+
+            }
+
+
+        }
+        if (watchAdd == true)
+        {
+            if (Input.GetMouseButton(0) == false)
+            {
+                
+                Advertisement.Initialize("YOUR_GAME_ID");
+                watchAdd = false;
+                addsB.transform.localScale = new Vector3(1, 1, 1);
+                
+				ShowRewardedVideo();
+            }
+        }
+    }
+
+
+    private void ShowRewardedVideo()
+    {
+            var options = new ShowOptions { resultCallback = HandleShowResult };
+
+            Advertisement.Show("rewardedVideo", options);
+    }
+
+    private void HandleShowResult(ShowResult result)
+    {
+        if (result == ShowResult.Finished)
+        {
+            int tem = dbc.totalBubbles;
+            tem = tem * 2;
+            int temp = PlayerPrefs.GetInt(displayCoins.m_coinCollection);
+            PlayerPrefs.SetInt(displayCoins.m_coinCollection, temp - (tem / 2) + tem);
+            dbc.totalBubbles = tem;
+            addsB.SetActive(false);
+            PlayerPrefs.SetInt("trys", 0);
+            Debug.Log("Video completed - Offer a reward to the player");
+        }
+        else if (result == ShowResult.Skipped)
+        {
+            Debug.LogWarning("Video was skipped - Do NOT reward the player");
+        }
+        else if (result == ShowResult.Failed)
+        {
+            Debug.LogError("Video failed to show");
+        }
+    }
+}
