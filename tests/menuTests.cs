@@ -25,6 +25,7 @@ public class menuTests
         Assert.Equal("Diamonds: 7", game.text("diamonds"));
         Assert.Contains("(sound: song", game.console.ToString());
         Assert.Equal(new Color(0.2f, 0.2f, 0.2f), game.find("play2").GetComponent<Image>().color);
+        Assert.Equal("cap", game.find("character head peice").GetComponent<MeshFilter>().mesh.name); // head piece 8, as in the levels
         foreach (var (button, scene) in new[] { ("play", "the jump game"), ("custom", "custome character"), ("how", "tutorial") })
         {
             game.start(1, false, ("tutorialonce", 1));

@@ -110,7 +110,7 @@ public class menu : MonoBehaviour
         moveThis = new GameObject();
         if (characterMat[1] != null)
         {
-            theeHeadPeice.GetComponent<MeshFilter>().mesh = hchp.allHeadPeices[PlayerPrefs.GetInt("headP sellect",0)];
+            theeHeadPeice.GetComponent<MeshFilter>().mesh = hchp.allHeadPeices[PlayerPrefs.GetInt("headP sellect",8)];
 
             characterMat[1].color = hchp.allColours[PlayerPrefs.GetInt("face", 3)]; ;
             characterMat[2].color = hchp.allColours[PlayerPrefs.GetInt("arms", 3)]; ;
