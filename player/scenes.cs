@@ -312,7 +312,7 @@ public static class scenes
         fields["leftSlamers"] = left;
         fields["slamSpeed"] = 3f;
         fields["maxSpeedForCrushers"] = 9f;
-        fields["stopDoor"] = new Vector3(0, 0, -60);
+        fields["stopDoor"] = new Vector3(0, 0, -90);
         fields["m_fourImages"] = colourSprites;
         wire(t, fields);
     }
