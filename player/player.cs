@@ -29,6 +29,7 @@ public static class player
     {
         Input.mousePresent = !touch;
         if (SceneManager.buildSettings.Count > 0) return;
+        SceneManager.sceneLoaded += scene => loaded = true;
         SceneManager.buildSettings.Add(("splash", scenes.splash));
         SceneManager.buildSettings.Add(("menu", scenes.menu));
         SceneManager.buildSettings.Add(("the jump game", scenes.jumpGame));
@@ -74,9 +75,18 @@ public static class player
         }
     }
 
+    static bool loaded;
+
+    // A scene that loads is shown after its first frame, as Unity draws it.
     static void frames(int count)
     {
+        loaded = false;
         for (int i = 0; i < count; i++) SceneManager.Frame();
+        while (loaded)
+        {
+            loaded = false;
+            SceneManager.Frame();
+        }
     }
 
     // The pointer goes down over the active object's position.
