@@ -206,6 +206,7 @@ public static class scenes
         Dictionary<string, object> fields = patternUi();
         Image bar = image("level bar", 360, 1240, new Color(0, 1, 0));
         bar.gameObject.AddComponent<levelbar>();
+        bar.transform.localScale = new Vector3(0.2f, 0.2f, 1);
         Text diamonds = text("diamonds", 100, 1240);
         displayBubblesCollected dbc = diamonds.gameObject.AddComponent<displayBubblesCollected>();
         GameObject panel = obj("lose panel", 360, 640);
