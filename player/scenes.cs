@@ -201,7 +201,7 @@ public static class scenes
 
     // What the three levels share: the pattern UI, the level bar, the diamonds, the panel shown on losing,
     // and the camera with the character under it.
-    static Dictionary<string, object> level(out Transform cam, out GameObject head)
+    static Dictionary<string, object> level(out Transform cam)
     {
         Dictionary<string, object> fields = patternUi();
         Image bar = image("level bar", 360, 1240, new Color(0, 1, 0));
@@ -219,6 +219,7 @@ public static class scenes
         panel.SetActive(false);
         cam = obj("camera", 0, 10, -130).transform;
         cam.gameObject.AddComponent<Camera>();
+        GameObject head;
         GameObject c = character(0, 0, -100, cam, out head);
         fields["levelBar"] = bar;
         fields["m_setActiveWhenLost"] = panel;
@@ -256,7 +257,7 @@ public static class scenes
             c.dbc = (displayBubblesCollected)fields["dbc"];
             c.m_AS = diamondSound;
             diamonds[i].AddComponent<bubble>();
-            diamonds[i].SetActive(i == 2);
+            diamonds[i].SetActive(i == 2); // out from the start, on the way the first copied pattern takes
         }
         Vector3 loop = new Vector3(0, 0, -100) + step;
         fields["m_parentLoopToPosition"] = obj("loop to", loop.x, loop.y, loop.z, cam).transform;
@@ -265,13 +266,26 @@ public static class scenes
         return list;
     }
 
-    // Scene 2: gates fall onto the character; each gate's bar, with checkIfLost, stands 40 above its pivot.
+    // Door i stands in segment i + 1, at the way in, and opens when the character enters that segment.
+    static GameObject[] doors(GameObject[] list, Vector3 wayIn)
+    {
+        var doors = new GameObject[list.Length];
+        for (int i = 0; i < list.Length; i++)
+        {
+            Transform next = list[(i + 1) % list.Length].transform;
+            Vector3 at = next.position + wayIn;
+            doors[i] = obj("door " + (i + 1), at.x, at.y, at.z, next);
+        }
+        return doors;
+    }
+
+    // Scene 2: gates fall onto the character. gameplay lifts the character to 23 above the falling gate's
+    // pivot, so each gate's bar, with checkIfLost, stands 40 above it and comes down onto the character.
     public static void jumpGame()
     {
         gameplay g = new GameObject("gameplay").AddComponent<gameplay>();
         Transform cam;
-        GameObject head;
-        Dictionary<string, object> fields = level(out cam, out head);
+        Dictionary<string, object> fields = level(out cam);
         // tilted: the segment's z is up, so the gates are brought down along it
         GameObject[] list = segments(4, new Vector3(20, 0, 0), cam, fields, new Vector3(-5, 3, 0), -90);
         var gates = new GameObject[4];
@@ -293,10 +307,9 @@ public static class scenes
     {
         techLevelGamePlay t = new GameObject("tech level").AddComponent<techLevelGamePlay>();
         Transform cam;
-        GameObject head;
-        Dictionary<string, object> fields = level(out cam, out head);
+        Dictionary<string, object> fields = level(out cam);
         GameObject[] list = segments(3, new Vector3(0, 20, 0), cam, fields, new Vector3(0, -8, 0));
-        GameObject[] doors = new GameObject[3], right = new GameObject[3], left = new GameObject[3];
+        GameObject[] right = new GameObject[3], left = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
             Vector3 at = list[i].transform.position;
@@ -305,10 +318,8 @@ public static class scenes
             right[i].transform.Rotate(0, 180, 0);
             left[i].AddComponent<checkIfLost>();
             right[i].AddComponent<checkIfLost>();
-            Transform below = list[(i + 1) % 3].transform; // door i opens the floor of segment i + 1
-            doors[i] = obj("door " + (i + 1), below.position.x, below.position.y - 10, below.position.z, below);
         }
-        fields["m_doorList"] = doors;
+        fields["m_doorList"] = doors(list, new Vector3(0, -10, 0));
         fields["rightSlamers"] = right;
         fields["leftSlamers"] = left;
         fields["slamSpeed"] = 3f;
@@ -323,19 +334,12 @@ public static class scenes
     {
         levelOneGameplay l = new GameObject("level one").AddComponent<levelOneGameplay>();
         Transform cam;
-        GameObject head;
-        Dictionary<string, object> fields = level(out cam, out head);
+        Dictionary<string, object> fields = level(out cam);
         GameObject[] list = segments(3, new Vector3(20, 0, 0), cam, fields, new Vector3(-5, 0, 0));
-        var doors = new GameObject[3];
-        for (int i = 0; i < 3; i++)
-        {
-            Transform next = list[(i + 1) % 3].transform; // door i stands at the way into segment i + 1
-            doors[i] = obj("door " + (i + 1), next.position.x - 10, 0, next.position.z, next);
-        }
         GameObject g = box("ghost", -30, 0, -100, new Vector3(4, 4, 4), null, true);
         g.AddComponent<ghost>().followThis = (GameObject)fields["m_character"];
         g.AddComponent<checkIfLost>();
-        fields["m_doorList"] = doors;
+        fields["m_doorList"] = doors(list, new Vector3(-10, 0, 0));
         fields["stopDoor"] = new Vector3(0, 15, 0);
         fields["ghostMaxSpeed"] = 6f;
         fields["m_fourNumbers"] = numberSprites;
