@@ -25,7 +25,9 @@ public class levelTests
         Assert.Equal(2, PlayerPrefs.GetInt("score"));
         Assert.Contains("(animation: jump)", game.console.ToString());
         string wrong = game.wrongColour();
+        Vector3 facing = game.find("character").transform.right;
         game.run("tap " + wrong, "wait 0.2");
+        Assert.NotEqual(facing, game.find("character").transform.right);
         Assert.True(game.find(wrong + " overlay").GetComponent<Image>().color.a < 1);
         Assert.False(panelShown());
         game.run("wait 1.2");
@@ -149,6 +151,22 @@ public class levelTests
         game.run("tap restart", "wait 0.1");
         Assert.Equal("level 3", game.scene);
         Assert.Equal("Score: 0", game.text("score"));
+    }
+
+    [Fact]
+    public void aWrongColourLosesInTheCrusherAndGhostLevelsAndRestartReloadsTheLevel()
+    {
+        foreach (var (index, name) in new[] { (5, "level 3"), (4, "level 1") })
+        {
+            game.start(index);
+            game.run("wait 1.2");
+            game.run("tap " + game.wrongColour(), "wait 1.5");
+            Assert.True(panelShown());
+            game.run("tap restart");
+            Assert.Equal(name, game.scene);
+            Assert.False(panelShown());
+            Assert.Equal("Score: 0", game.text("score"));
+        }
     }
 
     [Fact]
