@@ -14,7 +14,7 @@ public static class scenes
     public static readonly Color[] colours =
     {
         Color.red, new Color(1, 0.5f, 0), Color.yellow, new Color(0, 0.6f, 0), new Color(0, 1, 1), Color.blue,
-        new Color(0.5f, 0, 0.5f), new Color(1, 0.4f, 0.7f), Color.white, Color.black, new Color(0.5f, 0.3f, 0.1f), Color.grey
+        new Color(0.5f, 0, 0.5f), new Color(1, 0.4f, 0.7f), Color.white, new Color(0, 0, 0), new Color(0.5f, 0.3f, 0.1f), Color.grey
     };
     public static readonly Mesh[] headPieces = make<Mesh>("top hat", "crown", "cowboy hat", "horns", "halo", "helmet", "bow", "antenna", "cap");
     public static readonly int[] prices = { 30, 45, 60, 75, 90, 105, 120, 150, 0 };

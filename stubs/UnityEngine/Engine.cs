@@ -38,7 +38,6 @@ namespace UnityEngine
             float best = float.MaxValue;
             foreach (BoxCollider c in Object.FindObjectsOfType<BoxCollider>(false))
             {
-                if (!c.enabled) continue;
                 c.Bounds(out Vector3 centre, out Vector3 ext);
                 float enter = float.MinValue, exit = float.MaxValue;
                 float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
@@ -71,7 +70,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < all.Length; j++)
                 {
                     BoxCollider a = all[i], b = all[j];
-                    if (!a.enabled || !b.enabled || !(a.isTrigger || b.isTrigger) || !Overlap(a, b)) continue;
+                    if (!(a.isTrigger || b.isTrigger) || !Overlap(a, b)) continue;
                     now.Add((a, b));
                     bool enter = !touching.Contains((a, b));
                     foreach (string message in enter ? new[] { "OnTriggerEnter", "OnTriggerStay" } : new[] { "OnTriggerStay" })

@@ -148,7 +148,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool isTrigger;
-        public bool enabled = true;
     }
 
     public class BoxCollider : Collider
