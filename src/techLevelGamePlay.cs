@@ -254,7 +254,7 @@ public class techLevelGamePlay : MonoBehaviour {
 
 
 
-                if (checkWhatIsPressed == "green" && !green_touch)
+                if (checkWhatIsPressed == "green" && !green_touch && nextIndexForInput < m_thePatern.Length)
                 {
 
                     green_touch = true;
@@ -286,7 +286,7 @@ public class techLevelGamePlay : MonoBehaviour {
                 rightSlamers[m_slamersIndex].transform.localPosition += rightSlamers[m_slamersIndex].transform.right * slamSpeed * Time.deltaTime;
                 leftSlamers[m_slamersIndex].transform.localPosition += leftSlamers[m_slamersIndex].transform.right * slamSpeed * Time.deltaTime;
 
-                if (checkWhatIsPressed == "red" && !red_touch)
+                if (checkWhatIsPressed == "red" && !red_touch && nextIndexForInput < m_thePatern.Length)
                 {
 
                     red_touch = true;
@@ -317,7 +317,7 @@ public class techLevelGamePlay : MonoBehaviour {
                 }
                
 
-                if (checkWhatIsPressed == "blue" && !blue_touch)
+                if (checkWhatIsPressed == "blue" && !blue_touch && nextIndexForInput < m_thePatern.Length)
                 {
 
                     blue_touch = true;
@@ -345,7 +345,7 @@ public class techLevelGamePlay : MonoBehaviour {
                     blue_touch = false;
                     m_blue.transform.localScale = new Vector3(1.7f, 1.7f, 1.7f);
                 }
-                if (checkWhatIsPressed == "yellow" && !yellow_touch)
+                if (checkWhatIsPressed == "yellow" && !yellow_touch && nextIndexForInput < m_thePatern.Length)
                 {
 
                     yellow_touch = true;

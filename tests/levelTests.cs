@@ -170,6 +170,21 @@ public class levelTests
     }
 
     [Fact]
+    public void aTapAfterACopiedPatternIsIgnoredUntilTheCameraReachesTheNextWall()
+    {
+        foreach (int index in new[] { 2, 4, 5 })
+        {
+            game.start(index, false, ("tutorialonce", 1));
+            game.run("wait 1.2");
+            game.copyPattern(0);
+            game.copyPattern(0);
+            game.run("tap red", "wait 1.2");
+            Assert.DoesNotContain("Exception", game.console.ToString());
+            Assert.Equal("Score: 2", game.text("score"));
+        }
+    }
+
+    [Fact]
     public void crushersSpeedUpAtScoreTen()
     {
         game.start(5);

@@ -310,7 +310,7 @@ public class gameplay : MonoBehaviour
                 string touchObject = checkDorString();
 
                 #region the checking of the inputs
-                if (touchObject == "green" && !green_touch)
+                if (touchObject == "green" && !green_touch && nextIndexForInput < m_thePatern.Length)
                 {
                     green_touch = true;
                     buttonSound.Play();
@@ -340,7 +340,7 @@ public class gameplay : MonoBehaviour
                     m_green.transform.localScale = new Vector3(1.7f, 1.7f, 1.7f);
                 }
 
-                if (touchObject == "red" && !red_touch)
+                if (touchObject == "red" && !red_touch && nextIndexForInput < m_thePatern.Length)
                 {
                     red_touch = true;
                     buttonSound.Play();
@@ -370,7 +370,7 @@ public class gameplay : MonoBehaviour
                     m_red.transform.localScale = new Vector3(1.7f, 1.7f, 1.7f);
                 }
 
-                if (touchObject == "blue" && !blue_touch)
+                if (touchObject == "blue" && !blue_touch && nextIndexForInput < m_thePatern.Length)
                 {
                     blue_touch = true;
                     buttonSound.Play();
@@ -400,7 +400,7 @@ public class gameplay : MonoBehaviour
                     m_blue.transform.localScale = new Vector3(1.7f, 1.7f, 1.7f);
                 }
 
-                if (touchObject == "yellow" && !yellow_touch)
+                if (touchObject == "yellow" && !yellow_touch && nextIndexForInput < m_thePatern.Length)
                 {
                     yellow_touch = true;
                     buttonSound.Play();

@@ -243,7 +243,7 @@ public class levelOneGameplay : MonoBehaviour {
                  * the other index assures the inputs correspond to the pattern input
                  * each button in the scene is named green, red, yellow and blue so that checkDorString can tell them apart*/
 
-                if (b == "green" && green_touch == false)
+                if (b == "green" && green_touch == false && nextIndexForInput < m_thePatern.Length)
                 {
                     green_touch = true;
 
@@ -273,7 +273,7 @@ public class levelOneGameplay : MonoBehaviour {
                     m_green.transform.localScale = new Vector3(1.7f, 1.7f, 1.7f);
 
                 }
-                if (b == "red" && red_touch == false)
+                if (b == "red" && red_touch == false && nextIndexForInput < m_thePatern.Length)
                 {
                     red_touch = true;
                     buttonSound.Play();
@@ -300,7 +300,7 @@ public class levelOneGameplay : MonoBehaviour {
                     red_touch = false;
                     m_red.transform.localScale = new Vector3(1.7f, 1.7f, 1.7f);
                 }
-                if (b == "blue" && blue_touch == false)
+                if (b == "blue" && blue_touch == false && nextIndexForInput < m_thePatern.Length)
                 {
                     blue_touch = true;
                     buttonSound.Play();
@@ -328,7 +328,7 @@ public class levelOneGameplay : MonoBehaviour {
                     m_blue.transform.localScale = new Vector3(1.7f, 1.7f, 1.7f);
 
                 }
-                if (b == "yellow" && yellow_touch == false)
+                if (b == "yellow" && yellow_touch == false && nextIndexForInput < m_thePatern.Length)
                 {
                     yellow_touch = true;
                     buttonSound.Play();
