@@ -383,11 +383,10 @@ public class techLevelGamePlay : MonoBehaviour {
                 }
                 if (flashUp != null)
                 {
-                    Color setColour = flashUp.GetComponent<Image>().color;
-                    if (setColour.a > 0 && flashTogle)
+                    if (flashUp.color.a > 0 && flashTogle)
                     {
-                        flashUp.GetComponent<Image>().color -= new Color(0, 0, 0, 2 * Time.deltaTime);
-                        flashDown.GetComponent<Image>().color -= new Color(0, 0, 0, 2 * Time.deltaTime);
+                        flashUp.color -= new Color(0, 0, 0, 2 * Time.deltaTime);
+                        flashDown.color -= new Color(0, 0, 0, 2 * Time.deltaTime);
                         
                     }
                     else
@@ -397,11 +396,11 @@ public class techLevelGamePlay : MonoBehaviour {
                            
                             flashTogle = false;
 
-                            if (flashUp.GetComponent<Image>().color.a < 1)
+                            if (flashUp.color.a < 1)
                             {
                                 
-                                flashUp.GetComponent<Image>().color += new Color(0, 0, 0, 2 * Time.deltaTime);
-                                flashDown.GetComponent<Image>().color += new Color(0, 0, 0, 2 * Time.deltaTime);
+                                flashUp.color += new Color(0, 0, 0, 2 * Time.deltaTime);
+                                flashDown.color += new Color(0, 0, 0, 2 * Time.deltaTime);
                             }
                             else
                             {

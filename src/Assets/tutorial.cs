@@ -89,7 +89,7 @@ public class tutorialpage : MonoBehaviour {
 				{
 					m_thePatern[i] = Random.Range(0,4);
 				}
-				p1.GetComponent<Image>().color = m_fourColours[m_thePatern[0]];
+				p1.color = m_fourColours[m_thePatern[0]];
 				p2.color = m_fourColours[m_thePatern[1]];//with numbers between 0 and 3
 				p3.color = m_fourColours[m_thePatern[2]];
 				p4.color = m_fourColours[m_thePatern[3]];
@@ -303,8 +303,7 @@ public class tutorialpage : MonoBehaviour {
 	{
 		float[] discriminator = new float[3]; //create on call
 		if (Input.mousePresent && Input.GetMouseButton (0)) {
-			Vector3 screenPosition = Input.mousePosition;
-			Ray ray = new Ray (screenPosition, Vector3.forward);
+			Ray ray = new Ray (Input.mousePosition, Vector3.forward);
 			RaycastHit hit;
 			if (Physics.Raycast (ray, out hit, 1000)) {
 				if (hit.collider.gameObject.name == buttonName){
@@ -320,11 +319,7 @@ public class tutorialpage : MonoBehaviour {
 		{
 			for(int i=0; i<Input.touchCount; i++)
 			{		
-				Vector3 screenPosition;
-				Touch touch = Input.GetTouch(i);
-				screenPosition = touch.position;
-				
-				Ray ray = new Ray (screenPosition, Vector3.forward);
+				Ray ray = new Ray (Input.GetTouch(i).position, Vector3.forward);
 				RaycastHit hit;
 				if (Physics.Raycast (ray, out hit, 1000)) {
 					if(discriminator[0] == 0)
@@ -349,8 +344,7 @@ public class tutorialpage : MonoBehaviour {
 		string redOrGreen = string.Empty;
 
 		if (Input.mousePresent && Input.GetMouseButton (0)) {
-			Vector3 screenPosition = Input.mousePosition;
-			Ray ray = new Ray (screenPosition, Vector3.forward);
+			Ray ray = new Ray (Input.mousePosition, Vector3.forward);
 			RaycastHit hit;
 			if (Physics.Raycast (ray, out hit, 1000)) {
 				if (hit.collider.gameObject.name != string.Empty){
@@ -362,11 +356,7 @@ public class tutorialpage : MonoBehaviour {
 		{
 			for(int i=0; i<Input.touchCount; i++)
 			{		
-				Vector3 screenPosition;
-				Touch touch = Input.GetTouch(i);
-				screenPosition = touch.position;
-				
-				Ray ray = new Ray (screenPosition, Vector3.forward);
+				Ray ray = new Ray (Input.GetTouch(i).position, Vector3.forward);
 				RaycastHit hit;
 				if (Physics.Raycast (ray, out hit, 1000)) {
 					if( string.Equals(redOrGreen, string.Empty))

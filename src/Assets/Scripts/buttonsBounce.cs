@@ -23,8 +23,7 @@ public class buttonsBounce : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        float incrementx;
-        incrementx = this.transform.localScale.x;
+        float incrementx = this.transform.localScale.x;
         float delta = Time.deltaTime;
 
         if (time > waitTime)

@@ -214,7 +214,7 @@ public class gameplay : MonoBehaviour
                         m_thePatern[i] = Random.Range(0, 4);
                     }
 
-                    p1.GetComponent<Image>().color = m_fourColours[m_thePatern[0]];
+                    p1.color = m_fourColours[m_thePatern[0]];
                     p2.color = m_fourColours[m_thePatern[1]];
                     p3.color = m_fourColours[m_thePatern[2]];
                     p4.color = m_fourColours[m_thePatern[3]];
@@ -536,11 +536,7 @@ public class gameplay : MonoBehaviour
         {
             for(int i = 0; i < Input.touchCount; i++)
             {
-                Vector3 screenTF;
-                Touch touch = Input.GetTouch(i);
-                screenTF = touch.position;
-
-                Ray ray = new Ray(screenTF, Vector3.forward);
+                Ray ray = new Ray(Input.GetTouch(i).position, Vector3.forward);
 
                 RaycastHit hit;
 
@@ -576,11 +572,7 @@ public class gameplay : MonoBehaviour
         {
             for (int i = 0; i < Input.touchCount; i++)
             {
-                Vector3 screenTF;
-                Touch touch = Input.GetTouch(i);
-                screenTF = touch.position;
-
-                Ray ray = new Ray(screenTF, Vector3.forward);
+                Ray ray = new Ray(Input.GetTouch(i).position, Vector3.forward);
 
                 RaycastHit hit;
 

@@ -21,8 +21,7 @@ public class handScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        float incrementx;
-        incrementx = this.transform.localScale.x;
+        float incrementx = this.transform.localScale.x;
         float delta = Time.deltaTime;
         if (touch == true)
         {

@@ -442,8 +442,7 @@ public class levelOneGameplay : MonoBehaviour {
 
         if (Input.mousePresent == true && Input.GetMouseButton(0))
         {
-            Vector3 fwd = Input.mousePosition;
-            Ray Rayo = new Ray(fwd, Vector3.forward);
+            Ray Rayo = new Ray(Input.mousePosition, Vector3.forward);
             RaycastHit Rayhit;
 
             if (Physics.Raycast(Rayo, out Rayhit, 1000f))
@@ -462,12 +461,9 @@ public class levelOneGameplay : MonoBehaviour {
         }
         else if (Input.touchCount > 0)
         {
-            Vector3 fwd;
-
             for (int i = 0; i < Input.touchCount; i++)
             {
-                fwd = Input.GetTouch(i).position;
-                Ray Rayo = new Ray(fwd, Vector3.forward);
+                Ray Rayo = new Ray(Input.GetTouch(i).position, Vector3.forward);
                 RaycastHit Rayhit;
 
                 if (Physics.Raycast(Rayo, out Rayhit, 1000f))
@@ -494,8 +490,7 @@ public class levelOneGameplay : MonoBehaviour {
         string ans = string.Empty;
         if (Input.mousePresent == true && Input.GetMouseButton(0))
         {
-            Vector3 fwd = Input.mousePosition;
-            Ray Rayo = new Ray(fwd, Vector3.forward);
+            Ray Rayo = new Ray(Input.mousePosition, Vector3.forward);
             RaycastHit Rayhit;
 
             if (Physics.Raycast(Rayo, out Rayhit, 1000f))
@@ -508,12 +503,9 @@ public class levelOneGameplay : MonoBehaviour {
         }
         else if (Input.touchCount > 0)
         {
-            Vector3 fwd;
-
             for (int i = 0; i < Input.touchCount; i++)
             {
-                fwd = Input.GetTouch(i).position;
-                Ray Rayo = new Ray(fwd, Vector3.forward);
+                Ray Rayo = new Ray(Input.GetTouch(i).position, Vector3.forward);
                 RaycastHit Rayhit;
 
                 if (Physics.Raycast(Rayo, out Rayhit, 1000f))
