@@ -248,13 +248,13 @@ public class techLevelGamePlay : MonoBehaviour {
 
                 }
                 
-                string checkWhatIsPressed = checkDorString();
+                string touchObject = pressedButtonName();
 
 
 
 
 
-                if (checkWhatIsPressed == "green" && !green_touch && nextIndexForInput < m_thePatern.Length)
+                if (touchObject == "green" && !green_touch && nextIndexForInput < m_thePatern.Length)
                 {
 
                     green_touch = true;
@@ -278,7 +278,7 @@ public class techLevelGamePlay : MonoBehaviour {
                     }
 
                 }
-                else if (checkWhatIsPressed == string.Empty)
+                else if (touchObject == string.Empty)
                 {
                     green_touch = false;
                     m_green.transform.localScale = new Vector3(1.7f, 1.7f, 1.7f);
@@ -286,7 +286,7 @@ public class techLevelGamePlay : MonoBehaviour {
                 rightSlamers[m_slamersIndex].transform.localPosition += rightSlamers[m_slamersIndex].transform.right * slamSpeed * Time.deltaTime;
                 leftSlamers[m_slamersIndex].transform.localPosition += leftSlamers[m_slamersIndex].transform.right * slamSpeed * Time.deltaTime;
 
-                if (checkWhatIsPressed == "red" && !red_touch && nextIndexForInput < m_thePatern.Length)
+                if (touchObject == "red" && !red_touch && nextIndexForInput < m_thePatern.Length)
                 {
 
                     red_touch = true;
@@ -310,14 +310,14 @@ public class techLevelGamePlay : MonoBehaviour {
 
 
                 }
-                else if (checkWhatIsPressed == string.Empty)
+                else if (touchObject == string.Empty)
                 {
                     red_touch = false;
                     m_red.transform.localScale = new Vector3(1.7f, 1.7f, 1.7f);
                 }
                
 
-                if (checkWhatIsPressed == "blue" && !blue_touch && nextIndexForInput < m_thePatern.Length)
+                if (touchObject == "blue" && !blue_touch && nextIndexForInput < m_thePatern.Length)
                 {
 
                     blue_touch = true;
@@ -340,12 +340,12 @@ public class techLevelGamePlay : MonoBehaviour {
 
 
                 }
-                else if (checkWhatIsPressed == string.Empty)
+                else if (touchObject == string.Empty)
                 {
                     blue_touch = false;
                     m_blue.transform.localScale = new Vector3(1.7f, 1.7f, 1.7f);
                 }
-                if (checkWhatIsPressed == "yellow" && !yellow_touch && nextIndexForInput < m_thePatern.Length)
+                if (touchObject == "yellow" && !yellow_touch && nextIndexForInput < m_thePatern.Length)
                 {
 
                     yellow_touch = true;
@@ -368,7 +368,7 @@ public class techLevelGamePlay : MonoBehaviour {
 
 
                 }
-                else if (checkWhatIsPressed == string.Empty)
+                else if (touchObject == string.Empty)
                 {
                     m_yellow.transform.localScale = new Vector3(1.7f, 1.7f, 1.7f);
                     yellow_touch = false;
@@ -516,9 +516,9 @@ public class techLevelGamePlay : MonoBehaviour {
 
     }
 
-    public string checkDorString()
+    public string pressedButtonName()
 
-    { string door = string.Empty;
+    { string buttonName = string.Empty;
         Ray ray;
         RaycastHit rayHit;
 
@@ -536,7 +536,7 @@ public class techLevelGamePlay : MonoBehaviour {
                 if (rayHit.collider.gameObject.name != string.Empty)
 
                 {
-                 door = rayHit.collider.name;
+                 buttonName = rayHit.collider.name;
 
 
 
@@ -553,12 +553,12 @@ public class techLevelGamePlay : MonoBehaviour {
 
                 if (Physics.Raycast(ray, out rayHit, 1000))
                 {
-                    if (door == string.Empty)
+                    if (buttonName == string.Empty)
                     {
                         if (rayHit.collider.gameObject.name != string.Empty)
 
                         {
-                            door = rayHit.collider.name;
+                            buttonName = rayHit.collider.name;
 
 
                         }
@@ -568,7 +568,7 @@ public class techLevelGamePlay : MonoBehaviour {
                 }
             }
         }
-       return door;
+       return buttonName;
 
 
     }

@@ -100,8 +100,8 @@ public class tutorialpage : MonoBehaviour {
 				nextIndexForInput = 0;
 			}
 			TextScore.text = "Score: " + Score;
-			string tempString = checkDorString();
-			if(tempString == "green" && green_touch == false)
+			string touchObject = pressedButtonName();
+			if(touchObject == "green" && green_touch == false)
 			{
 				green_touch = true;
 				m_yourInput[nextIndexForInput] = 1;
@@ -123,18 +123,18 @@ public class tutorialpage : MonoBehaviour {
 				}
 				
 			}
-			else if(string.Equals(tempString, string.Empty))
+			else if(string.Equals(touchObject, string.Empty))
 			{
 				green_touch = false;
 				m_green.transform.localScale = new Vector3(1.7f,1.7f,1.7f);
 			}		
-			if(tempString =="back" && red_touch == false)
+			if(touchObject =="back" && red_touch == false)
 			{
 					loadingScreen.SetActive(true);
 					SceneManager.LoadScene("menu");
 
 			}
-			if(tempString == "red" && red_touch == false)
+			if(touchObject == "red" && red_touch == false)
 			{
 				red_touch = true;
 				m_yourInput[nextIndexForInput] = 0;
@@ -154,12 +154,12 @@ public class tutorialpage : MonoBehaviour {
 					nextIndexForInput ++;
 				}
 			}
-			else if(string.Equals(tempString, string.Empty))
+			else if(string.Equals(touchObject, string.Empty))
 			{
 				red_touch = false;
 				m_red.transform.localScale = new Vector3(1.7f,1.7f,1.7f);
 			}		
-			if(tempString == "blue" && blue_touch == false)
+			if(touchObject == "blue" && blue_touch == false)
 			{
 				blue_touch = true;
 				m_yourInput[nextIndexForInput] = 2;
@@ -179,12 +179,12 @@ public class tutorialpage : MonoBehaviour {
 					nextIndexForInput ++;
 				}
 			}
-			else if(string.Equals(tempString, string.Empty))
+			else if(string.Equals(touchObject, string.Empty))
 			{
 				blue_touch = false;
 				m_blue.transform.localScale = new Vector3(1.7f,1.7f,1.7f);
 			}		
-			if(tempString == "yellow" && yellow_touch == false)
+			if(touchObject == "yellow" && yellow_touch == false)
 			{
 				yellow_touch = true;
 				m_yourInput[nextIndexForInput] = 3;
@@ -205,7 +205,7 @@ public class tutorialpage : MonoBehaviour {
 					nextIndexForInput ++;
 				}
 			}
-			else if(string.Equals(tempString, string.Empty))
+			else if(string.Equals(touchObject, string.Empty))
 			{
 				m_yellow.transform.localScale = new Vector3(1.7f,1.7f,1.7f);
 				yellow_touch = false;
@@ -301,16 +301,16 @@ public class tutorialpage : MonoBehaviour {
 
 	public float[] mbutton(string buttonName)
 	{
-		float[] discriminator = new float[3]; //create on call
+		float[] values = new float[3]; //create on call
 		if (Input.mousePresent && Input.GetMouseButton (0)) {
 			Ray ray = new Ray (Input.mousePosition, Vector3.forward);
 			RaycastHit hit;
 			if (Physics.Raycast (ray, out hit, 1000)) {
 				if (hit.collider.gameObject.name == buttonName){
 					Debug.Log (buttonName);
-					discriminator [0] = 1;
-					discriminator [1] = Input.mousePosition.x;
-					discriminator [2] = Input.mousePosition.y;
+					values [0] = 1;
+					values [1] = Input.mousePosition.x;
+					values [2] = Input.mousePosition.y;
 				
 				}
 			}
@@ -322,13 +322,13 @@ public class tutorialpage : MonoBehaviour {
 				Ray ray = new Ray (Input.GetTouch(i).position, Vector3.forward);
 				RaycastHit hit;
 				if (Physics.Raycast (ray, out hit, 1000)) {
-					if(discriminator[0] == 0)
+					if(values[0] == 0)
 				if (hit.collider.gameObject.name == buttonName)
 				{
 					Debug.Log (buttonName);
-					discriminator [0] = 1;
-					discriminator [1] = Input.GetTouch(i).position.x;
-					discriminator [2] = Input.GetTouch(i).position.y;
+					values [0] = 1;
+					values [1] = Input.GetTouch(i).position.x;
+					values [2] = Input.GetTouch(i).position.y;
 				}
 				
 				}		
@@ -336,19 +336,19 @@ public class tutorialpage : MonoBehaviour {
 				
 			}
 		}
-		return discriminator;
+		return values;
 		
 	}
-	public string checkDorString()
+	public string pressedButtonName()
 	{
-		string redOrGreen = string.Empty;
+		string buttonName = string.Empty;
 
 		if (Input.mousePresent && Input.GetMouseButton (0)) {
 			Ray ray = new Ray (Input.mousePosition, Vector3.forward);
 			RaycastHit hit;
 			if (Physics.Raycast (ray, out hit, 1000)) {
 				if (hit.collider.gameObject.name != string.Empty){
-					redOrGreen = hit.collider.name;
+					buttonName = hit.collider.name;
 				}
 			}
 		}
@@ -359,10 +359,10 @@ public class tutorialpage : MonoBehaviour {
 				Ray ray = new Ray (Input.GetTouch(i).position, Vector3.forward);
 				RaycastHit hit;
 				if (Physics.Raycast (ray, out hit, 1000)) {
-					if( string.Equals(redOrGreen, string.Empty))
+					if( string.Equals(buttonName, string.Empty))
 				if (hit.collider.gameObject.name != string.Empty)
 				{
-					redOrGreen = hit.collider.name;
+					buttonName = hit.collider.name;
 				}
 				
 				}		
@@ -370,7 +370,7 @@ public class tutorialpage : MonoBehaviour {
 				
 			}
 		}
-		return redOrGreen;
+		return buttonName;
 		
 	}
 	public void levelBarMethode(float moveByThisAmount, Image theBar)

@@ -23,14 +23,14 @@ public class buttonsBounce : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        float incrementx = this.transform.localScale.x;
+        float currentx = this.transform.localScale.x;
         float delta = Time.deltaTime;
 
         if (time > waitTime)
         {
             if (togle == true)
             {
-                if (incrementx < endx)
+                if (currentx < endx)
                 {
 
                     this.transform.localScale += new Vector3(incra * delta, incra * delta, incra * delta);
@@ -43,7 +43,7 @@ public class buttonsBounce : MonoBehaviour {
             }
             if (togle == false)
             {
-                if (incrementx > startx)
+                if (currentx > startx)
                 {
                     this.transform.localScale -= new Vector3(incra * delta, incra * delta, incra * delta);
                 }

@@ -18,10 +18,10 @@ public class coin : MonoBehaviour {
         {
             dbc.totalBubbles += 1;
 
-            int tem = PlayerPrefs.GetInt(displayCoins.m_coinCollection);
-            tem += 1;
+            int coins = PlayerPrefs.GetInt(displayCoins.m_coinCollection);
+            coins += 1;
             m_AS.Play();
-            PlayerPrefs.SetInt(displayCoins.m_coinCollection, tem);
+            PlayerPrefs.SetInt(displayCoins.m_coinCollection, coins);
             this.gameObject.SetActive(false);
         }
     }

@@ -29,8 +29,7 @@ public class displayAddsForDoubleBubbles : MonoBehaviour
 
             if (Physics.Raycast(ray, out hit, 300f))
             {
-                string theTag = hit.collider.name;
-                if (theTag == "add")
+                if (hit.collider.name == "add")
                 {
                     watchAdd = true;
                     addsB.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
@@ -67,11 +66,10 @@ public class displayAddsForDoubleBubbles : MonoBehaviour
     {
         if (result == ShowResult.Finished)
         {
-            int tem = dbc.totalBubbles;
-            tem = tem * 2;
-            int temp = PlayerPrefs.GetInt(displayCoins.m_coinCollection);
-            PlayerPrefs.SetInt(displayCoins.m_coinCollection, temp - (tem / 2) + tem);
-            dbc.totalBubbles = tem;
+            int doubledBubbles = dbc.totalBubbles * 2;
+            int coins = PlayerPrefs.GetInt(displayCoins.m_coinCollection);
+            PlayerPrefs.SetInt(displayCoins.m_coinCollection, coins - (doubledBubbles / 2) + doubledBubbles);
+            dbc.totalBubbles = doubledBubbles;
             addsB.SetActive(false);
             PlayerPrefs.SetInt("trys", 0);
             Debug.Log("Video completed - Offer a reward to the player");

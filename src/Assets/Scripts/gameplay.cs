@@ -307,7 +307,7 @@ public class gameplay : MonoBehaviour
                 }
                 #endregion
 
-                string touchObject = checkDorString();
+                string touchObject = pressedButtonName();
 
                 #region the checking of the inputs
                 if (touchObject == "green" && !green_touch && nextIndexForInput < m_thePatern.Length)
@@ -553,9 +553,9 @@ public class gameplay : MonoBehaviour
         return values;
     }
 
-    public string checkDorString()
+    public string pressedButtonName()
     {
-        string NameOfDoor = string.Empty;//-->what to return
+        string buttonName = string.Empty;//-->what to return
 
         if (Input.mousePresent && Input.GetMouseButton(0))// for mouse input
         {
@@ -565,7 +565,7 @@ public class gameplay : MonoBehaviour
 
             if (Physics.Raycast(ray, out hit, 1000) && hit.collider.gameObject.name != string.Empty)
             {
-                NameOfDoor = hit.collider.name;
+                buttonName = hit.collider.name;
             }
         }
         else if (Input.touchCount > 0)//for touch input
@@ -576,14 +576,14 @@ public class gameplay : MonoBehaviour
 
                 RaycastHit hit;
 
-                if (Physics.Raycast(ray, out hit, 1000) &&NameOfDoor==string.Empty && hit.collider.gameObject.name != string.Empty)
+                if (Physics.Raycast(ray, out hit, 1000) &&buttonName==string.Empty && hit.collider.gameObject.name != string.Empty)
                 {
-                    NameOfDoor = hit.collider.name;
+                    buttonName = hit.collider.name;
                 }
             }
         }
 
-        return NameOfDoor;
+        return buttonName;
     }
 
     #endregion

@@ -21,13 +21,13 @@ public class handScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        float incrementx = this.transform.localScale.x;
+        float currentx = this.transform.localScale.x;
         float delta = Time.deltaTime;
         if (touch == true)
         {
             if (togle == true)
             {
-                if (incrementx < endx)
+                if (currentx < endx)
                 {
                     
                     this.transform.localScale += new Vector3(incra * delta, incra * delta, incra * delta);
@@ -40,7 +40,7 @@ public class handScript : MonoBehaviour {
             }
             if (togle == false)
             {
-                if (incrementx > startx)
+                if (currentx > startx)
                 {
                     this.transform.localScale -= new Vector3(incra * delta, incra * delta, incra * delta);
                 }

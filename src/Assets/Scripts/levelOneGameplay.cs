@@ -92,10 +92,10 @@ public class levelOneGameplay : MonoBehaviour {
 		ghostIncrementSpeed = ghostMaxSpeed / NumberOfLevels;
         incrementLevelBar = 1 / NumberOfLevels;
         scaleTo = m_character.transform.localScale.x / 10;
-        int tem = PlayerPrefs.GetInt("trys");
-        tem += 1;
-        PlayerPrefs.SetInt("trys", tem);
-        if(tem >= 5)
+        int timesTried = PlayerPrefs.GetInt("trys");
+        timesTried += 1;
+        PlayerPrefs.SetInt("trys", timesTried);
+        if(timesTried >= 5)
         {
             Advertisement.Show();
             PlayerPrefs.SetInt("trys", 0);
@@ -234,16 +234,16 @@ public class levelOneGameplay : MonoBehaviour {
 
 
 
-                string b = checkDorString();
+                string touchObject = pressedButtonName();
 
 
                 /**
-                 * while checkDorString gets the name of the button being pressed each of these if statements determine if any of them are pressed.
+                 * while pressedButtonName gets the name of the button being pressed each of these if statements determine if any of them are pressed.
                  * the index for each of these statements will assure that the pattern is followed in order.
                  * the other index assures the inputs correspond to the pattern input
-                 * each button in the scene is named green, red, yellow and blue so that checkDorString can tell them apart*/
+                 * each button in the scene is named green, red, yellow and blue so that pressedButtonName can tell them apart*/
 
-                if (b == "green" && green_touch == false && nextIndexForInput < m_thePatern.Length)
+                if (touchObject == "green" && green_touch == false && nextIndexForInput < m_thePatern.Length)
                 {
                     green_touch = true;
 
@@ -267,13 +267,13 @@ public class levelOneGameplay : MonoBehaviour {
                         nextIndexForInput += 1;
                     }
                 }
-                else if (b == string.Empty)
+                else if (touchObject == string.Empty)
                 {
                     green_touch = false;
                     m_green.transform.localScale = new Vector3(1.7f, 1.7f, 1.7f);
 
                 }
-                if (b == "red" && red_touch == false && nextIndexForInput < m_thePatern.Length)
+                if (touchObject == "red" && red_touch == false && nextIndexForInput < m_thePatern.Length)
                 {
                     red_touch = true;
                     buttonSound.Play();
@@ -295,12 +295,12 @@ public class levelOneGameplay : MonoBehaviour {
                         nextIndexForInput += 1;
                     }
                 }
-                else if (b == string.Empty)
+                else if (touchObject == string.Empty)
                 {
                     red_touch = false;
                     m_red.transform.localScale = new Vector3(1.7f, 1.7f, 1.7f);
                 }
-                if (b == "blue" && blue_touch == false && nextIndexForInput < m_thePatern.Length)
+                if (touchObject == "blue" && blue_touch == false && nextIndexForInput < m_thePatern.Length)
                 {
                     blue_touch = true;
                     buttonSound.Play();
@@ -322,13 +322,13 @@ public class levelOneGameplay : MonoBehaviour {
                         nextIndexForInput += 1;
                     }
                 }
-                else if (b == string.Empty)
+                else if (touchObject == string.Empty)
                 {
                     blue_touch = false;
                     m_blue.transform.localScale = new Vector3(1.7f, 1.7f, 1.7f);
 
                 }
-                if (b == "yellow" && yellow_touch == false && nextIndexForInput < m_thePatern.Length)
+                if (touchObject == "yellow" && yellow_touch == false && nextIndexForInput < m_thePatern.Length)
                 {
                     yellow_touch = true;
                     buttonSound.Play();
@@ -350,7 +350,7 @@ public class levelOneGameplay : MonoBehaviour {
                         nextIndexForInput += 1;
                     }
                 }
-                else if (b == string.Empty)
+                else if (touchObject == string.Empty)
                 {
                     m_yellow.transform.localScale = new Vector3(1.7f, 1.7f, 1.7f);
                     yellow_touch = false;
@@ -438,22 +438,22 @@ public class levelOneGameplay : MonoBehaviour {
      * **/
     public float[] mbutton(string buttonName)
     {
-        float[] a = new float[3];
+        float[] values = new float[3];
 
         if (Input.mousePresent == true && Input.GetMouseButton(0))
         {
-            Ray Rayo = new Ray(Input.mousePosition, Vector3.forward);
-            RaycastHit Rayhit;
+            Ray ray = new Ray(Input.mousePosition, Vector3.forward);
+            RaycastHit hit;
 
-            if (Physics.Raycast(Rayo, out Rayhit, 1000f))
+            if (Physics.Raycast(ray, out hit, 1000f))
             {
-                if (Rayhit.collider.gameObject.name == buttonName)
+                if (hit.collider.gameObject.name == buttonName)
                 {
 
                     Debug.Log(buttonName);
-                    a[0] = 1;
-                    a[1] = Input.mousePosition.x;
-                    a[2] = Input.mousePosition.y;
+                    values[0] = 1;
+                    values[1] = Input.mousePosition.x;
+                    values[2] = Input.mousePosition.y;
                 }
 
             }
@@ -463,18 +463,18 @@ public class levelOneGameplay : MonoBehaviour {
         {
             for (int i = 0; i < Input.touchCount; i++)
             {
-                Ray Rayo = new Ray(Input.GetTouch(i).position, Vector3.forward);
-                RaycastHit Rayhit;
+                Ray ray = new Ray(Input.GetTouch(i).position, Vector3.forward);
+                RaycastHit hit;
 
-                if (Physics.Raycast(Rayo, out Rayhit, 1000f))
+                if (Physics.Raycast(ray, out hit, 1000f))
                 {
-                    if (a[0] == 0 && Rayhit.collider.gameObject.name == buttonName)
+                    if (values[0] == 0 && hit.collider.gameObject.name == buttonName)
                     {
 
                         Debug.Log(buttonName);
-                        a[0] = 1;
-                        a[1] = Input.GetTouch(i).position.x;
-                        a[2] = Input.GetTouch(i).position.y;
+                        values[0] = 1;
+                        values[1] = Input.GetTouch(i).position.x;
+                        values[2] = Input.GetTouch(i).position.y;
                     }
 
                 }
@@ -483,21 +483,21 @@ public class levelOneGameplay : MonoBehaviour {
 
 
 
-        return a;
+        return values;
     }
-    public string checkDorString()
+    public string pressedButtonName()
     {
-        string ans = string.Empty;
+        string buttonName = string.Empty;
         if (Input.mousePresent == true && Input.GetMouseButton(0))
         {
-            Ray Rayo = new Ray(Input.mousePosition, Vector3.forward);
-            RaycastHit Rayhit;
+            Ray ray = new Ray(Input.mousePosition, Vector3.forward);
+            RaycastHit hit;
 
-            if (Physics.Raycast(Rayo, out Rayhit, 1000f))
+            if (Physics.Raycast(ray, out hit, 1000f))
             {
-                if (Rayhit.collider.gameObject.name != string.Empty)
+                if (hit.collider.gameObject.name != string.Empty)
                 {
-                    ans = Rayhit.collider.name;
+                    buttonName = hit.collider.name;
                 }
             }
         }
@@ -505,14 +505,14 @@ public class levelOneGameplay : MonoBehaviour {
         {
             for (int i = 0; i < Input.touchCount; i++)
             {
-                Ray Rayo = new Ray(Input.GetTouch(i).position, Vector3.forward);
-                RaycastHit Rayhit;
+                Ray ray = new Ray(Input.GetTouch(i).position, Vector3.forward);
+                RaycastHit hit;
 
-                if (Physics.Raycast(Rayo, out Rayhit, 1000f))
+                if (Physics.Raycast(ray, out hit, 1000f))
                 {
-                    if (ans == string.Empty && Rayhit.collider.gameObject.name != string.Empty)
+                    if (buttonName == string.Empty && hit.collider.gameObject.name != string.Empty)
                     {
-                        ans = Rayhit.collider.name;
+                        buttonName = hit.collider.name;
                     }
                 }
             }
@@ -520,7 +520,7 @@ public class levelOneGameplay : MonoBehaviour {
 
 
 
-        return ans;
+        return buttonName;
     }
 
 
